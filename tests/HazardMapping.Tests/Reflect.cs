@@ -3,6 +3,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The dialogs draw through Mono's libgdiplus, which crashes when test classes create forms on several threads at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LANNOLOR.HazardMapping.Tests
 {
     /// <summary>
