@@ -1,5 +1,7 @@
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using LANNOLOR.HazardMapping.GUI;
 using Xunit;
@@ -24,6 +26,18 @@ namespace LANNOLOR.HazardMapping.Tests
             string saved = Path.GetTempFileName();
             Reflect.Call(dialog, "SaveTableData", saved);
             Assert.Equal(text, File.ReadAllText(saved));
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Reflect.Call(Reflect.Load<TabularHazard>(text), "SaveTableData", saved);
+                Assert.Equal(text, File.ReadAllText(saved));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

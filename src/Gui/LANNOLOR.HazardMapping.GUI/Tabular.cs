@@ -134,14 +134,14 @@ namespace LANNOLOR.HazardMapping.GUI
                 DataRow sRow = dtTable.NewRow();
                 if (double.TryParse(speed[i], NumberStyles.Any, CultureInfo.InvariantCulture, out dValue))
                 {
-                    sRow[0] = speed[i];
+                    sRow[0] = dValue;
                 }
                 string[] rowValues = lstRows[i];
                 for (int j = 0; j < rowValues.Length; j++)
                 {
                     if (double.TryParse(rowValues[j], NumberStyles.Any, CultureInfo.InvariantCulture, out dValue))
                     {
-                        sRow[j+1] = rowValues[j];
+                        sRow[j+1] = dValue;
                     }
                 }
                 dtTable.Rows.Add(sRow);
