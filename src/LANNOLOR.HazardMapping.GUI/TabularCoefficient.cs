@@ -50,17 +50,17 @@ namespace LANNOLOR.HazardMapping.GUI
         {
             using (StreamReader sr = new StreamReader(fileName))
             {
-                string line = sr.ReadLine();
+                string coefLine = sr.ReadLine();
                 string[] coef = null;
                 string[] hazard = null;
-                if (line != null)
+                if (coefLine != null)
                 {
-                    coef = line.Split(new char[]{','});
+                    coef = coefLine.Split(new char[]{','});
                 }
-                string line1 = sr.ReadLine();
-                if(line1 != null)
+                string hazardLine = sr.ReadLine();
+                if(hazardLine != null)
                 {
-                    hazard = line1.Split(new char[]{','});
+                    hazard = hazardLine.Split(new char[]{','});
                 }
                 if (coef != null && hazard != null)
                 {
@@ -192,21 +192,21 @@ namespace LANNOLOR.HazardMapping.GUI
                 return;
             }
 
-            DataGridViewCell cell = GetStartCell(dgvTabular);
+            DataGridViewCell startCell = GetStartCell(dgvTabular);
             Dictionary<int, Dictionary<int, string>> clipboardValues = GetClipboardValues(Clipboard.GetText());
-            int iRow = cell.RowIndex;
+            int iRow = startCell.RowIndex;
             foreach (int i in clipboardValues.Keys)
             {
-                int iCol = cell.ColumnIndex;
+                int iCol = startCell.ColumnIndex;
                 foreach (int j in clipboardValues[i].Keys)
                 {
                     if (iCol < dgvTabular.Columns.Count && iRow < dgvTabular.Rows.Count && iCol != 0)
                     {
-                        DataGridViewCell d = dgvTabular[iCol, iRow];
+                        DataGridViewCell cell = dgvTabular[iCol, iRow];
                         double value = 0.0;
                         if (Double.TryParse(clipboardValues[i][j], out value))
                         {
-                            d.Value = value;
+                            cell.Value = value;
                         }
                     }
                     iCol++;

@@ -128,10 +128,10 @@ namespace LANNOLOR.HazardMapping.GUI
                 for (int j = 1; j < dgvThresholds.Columns.Count; j++)
                 {
                     DataGridViewCell cell = dgvThresholds.Rows[i].Cells[j];
-                    float iValue = 0.0f;
-                    if (float.TryParse(cell.Value.ToString(), out iValue))
+                    float fValue = 0.0f;
+                    if (float.TryParse(cell.Value.ToString(), out fValue))
                     {
-                        ThresholdsData[i, j - 1] = iValue;
+                        ThresholdsData[i, j - 1] = fValue;
                     }
                 }
             }
