@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel.Design;
 using System.Windows.Forms;
 
 namespace LANNOLOR.HazardMapping.GUI

@@ -88,8 +88,7 @@ namespace LANNOLOR.HazardMapping.GUI
                 List<string[]> lstRows = new List<string[]>();
                 for (int i = 0; i < iRows; i++)
                 {
-                    string line = string.Empty;
-                    line = sreader.ReadLine();
+                    string line = sreader.ReadLine();
                     if (line != null)
                     {
                         lstRows.Add(line.Split(new char[] { ',' }));
@@ -384,8 +383,7 @@ namespace LANNOLOR.HazardMapping.GUI
         private void numericRows_ValueChanged(object sender, EventArgs e)
         {
             int nRows = (int)numericRows.Value;
-            int nHazardRows = HazardData.Rows.Count;
-            if (nHazardRows != nRows)
+            if (HazardData.Rows.Count != nRows)
             {
                 while(HazardData.Rows.Count > nRows)
                 {
