@@ -16,8 +16,8 @@ namespace LANNOLOR.HazardMapping.Example
         public static int Main(string[] args)
         {
             Application.EnableVisualStyles();
-            string job = args.Length > 0 ? args[0] : string.Empty;
-            switch (job)
+            string dialog = args.Length > 0 ? args[0] : string.Empty;
+            switch (dialog)
             {
                 case "":
                     HazardMappingPfs pfs = new HazardMappingPfs();
